@@ -201,7 +201,9 @@ public static class Program {
 		// The minions' animator controller starts on Walk.
 		m.AddComponent<Animator> ().SetBool ("Walk", true);
 		m.AddComponent<BoxCollider2D> ();
-		Child (m, "Back", dx).tag = back;
+		GameObject b = Child (m, "Back", dx);
+		b.tag = back;
+		b.AddComponent<BoxCollider2D> ();
 		m.SetActive (false);
 		return m;
 	}
