@@ -15,14 +15,8 @@ public class BattleTests {
 		Assert.Equal ("Walk", Game.Flags (first));
 		Game.MoveTo (enemy, 6);
 		Game.Run ("wait 1", "click Spawn");
-		float x = Game.X (first);
 		PlayerMinionMovement second = Game.All<PlayerMinionMovement> () [1];
-		Game.MoveTo (second, x - 3);
-		Program.Execute ("wait 1");
-		Assert.Equal (x, Game.X (first));
-		Assert.Equal ("Attack", Game.Flags (first));
-		Assert.InRange (x - Game.X (second), 1.9f, 2f);
-		Assert.Equal ("Idle", Game.Flags (second));
+		AssertQueuesBehind (first, second, -1);
 		// the fight ends with both minions gone
 		Program.Execute ("wait 7");
 		Assert.Empty (Game.All<EnemyMinionMovement> ());
@@ -46,16 +40,10 @@ public class BattleTests {
 		Program.Execute ("click Spawn");
 		Game.MoveTo (first, 4);
 		Program.Execute ("wait 1");
-		float x = Game.X (first);
-		Game.MoveTo (second, x + 3);
-		Program.Execute ("wait 1");
-		Assert.Equal (x, Game.X (first));
-		Assert.Equal ("Attack", Game.Flags (first));
-		Assert.InRange (Game.X (second) - x, 1.9f, 2f);
-		Assert.Equal ("Idle", Game.Flags (second));
+		AssertQueuesBehind (first, second, 1);
 		Game.WaitFor (() => !first.gameObject.activeInHierarchy);
 		Program.Execute ("wait 0.02");
-		x = Game.X (second);
+		float x = Game.X (second);
 		Program.Execute ("wait 0.5");
 		Assert.Equal (x - 1, Game.X (second), 3);
 		Assert.Contains ("Walk", Game.Flags (second));
@@ -134,6 +122,18 @@ public class BattleTests {
 		Program.Execute ("wait 2");
 		Assert.Equal ("Idle", Game.Flags (second));
 		Assert.Equal (Quaternion.identity, second.transform.rotation);
+	}
+
+	// Put three units behind the first minion, which has stopped to fight, the second stops two units
+	// behind it; behind is -1 for the player's side, 1 for the enemy's.
+	static void AssertQueuesBehind (Component first, Component second, float behind) {
+		float x = Game.X (first);
+		Game.MoveTo (second, x + 3 * behind);
+		Program.Execute ("wait 1");
+		Assert.Equal (x, Game.X (first));
+		Assert.Equal ("Attack", Game.Flags (first));
+		Assert.InRange ((Game.X (second) - x) * behind, 1.9f, 2f);
+		Assert.Equal ("Idle", Game.Flags (second));
 	}
 
 	static void AssertAbove (Text label, Component owner, float dx, float dy) {
