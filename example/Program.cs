@@ -228,9 +228,8 @@ public static class Program {
 			}
 		}
 		if (scene == "Game") {
-			List<string> shown = new List<string> ();
-			Array.ForEach (GameObject.FindGameObjectsWithTag ("ShowOnPause"), g => shown.Add (g.name));
-			s.AppendLine ("  pause items: " + (shown.Count > 0 ? string.Join (", ", shown) : "hidden"));
+			string[] shown = Array.ConvertAll (GameObject.FindGameObjectsWithTag ("ShowOnPause"), g => g.name);
+			s.AppendLine ("  pause items: " + (shown.Length > 0 ? string.Join (", ", shown) : "hidden"));
 		}
 		return s.ToString ();
 	}
