@@ -34,19 +34,26 @@ public class EnemyHealthSystem : MonoBehaviour {
 		}
 
 		//health max is 100
-		if(currentHealth > 100){
-			// The cap is the literal 100, not maxHealth, so raising maxHealth alone will not raise
-			// the limit.
-			currentHealth = 100;
+		if(currentHealth > maxHealth){
+			// The cap follows maxHealth, so raising maxHealth in the inspector raises the limit
+			// too.
+			currentHealth = maxHealth;
 		}
 	}
 
 	//activated when the health bar collides with a "FrontFriendly" tag
 	void OnTriggerEnter2D(Collider2D collision){
 		if (collision.gameObject.tag == "FrontFriendly") {
-			// Each entry starts another repeating 10-point hit every 0.8 s, and nothing here
-			// cancels it, so overlapping contacts stack.
+			// Each entry starts another repeating 10-point hit every 0.8 s, so overlapping contacts
+			// stack until the first of them ends.
 			InvokeRepeating ("M1Damage", 0.0f, 0.8f);
+		}
+	}
+
+	//stops the damage when the "FrontFriendly" leaves or is destroyed
+	void OnTriggerExit2D(Collider2D collision){
+		if (collision.gameObject.tag == "FrontFriendly") {
+			CancelInvoke ("M1Damage");
 		}
 	}
 

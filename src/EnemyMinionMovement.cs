@@ -72,8 +72,8 @@ public class EnemyMinionMovement : MonoBehaviour {
 			// Meeting a BackEvil stops the minion and shows Idle so queued minions wait in line.
 			anim.SetBool("Idle", true);
 		}
-		// This branch only runs if the tag is null, so it is the fallback that restarts walking.
-		if(collision.gameObject.tag == null){
+		// An untagged trigger is the fallback that restarts walking.
+		if(collision.gameObject.tag == "Untagged"){
 			rb.velocity = Vector3.left * Time.deltaTime * vel;
 			anim.SetBool ("Walk", true);
 			anim.SetBool ("Attack", false);

@@ -11,9 +11,9 @@ public class Move : MonoBehaviour {
             transform.Rotate(-Vector3.up * Time.deltaTime * Mathf.Abs(sensitivity - Input.mousePosition.x));
         }
         else if (Input.mousePosition.x > Screen.width - sensitivity){
-			// This rate uses the distance to the screen edge, not to the margin, so it shrinks
-			// toward the edge, from 5 down to 0.
-			transform.Rotate(Vector3.up * Time.deltaTime * Mathf.Abs(Screen.width - Input.mousePosition.x));
+			// Mirroring the left edge, the rate grows with the distance past the margin, up to 5 at
+			// the edge.
+			transform.Rotate(Vector3.up * Time.deltaTime * Mathf.Abs(Screen.width - sensitivity - Input.mousePosition.x));
         }
     }
 }

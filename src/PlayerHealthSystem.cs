@@ -44,9 +44,16 @@ public class PlayerHealthSystem : MonoBehaviour {
 	//activated when the health bar collides with a "FrontEvil" tag
 	void OnTriggerEnter2D(Collider2D collision){
 		if (collision.gameObject.tag == "FrontEvil") {
-			// Each entry starts another repeating 10-point hit every 0.8 s, and nothing here
-			// cancels it, so two overlapping contacts deal 20 per tick.
+			// Each entry starts another repeating 10-point hit every 0.8 s, so two overlapping
+			// contacts deal 20 per tick until the first of them ends.
 			InvokeRepeating ("M1Damage", 0.0f, 0.8f);
+		}
+	}
+
+	//stops the damage when the "FrontEvil" leaves or is destroyed
+	void OnTriggerExit2D(Collider2D collision){
+		if (collision.gameObject.tag == "FrontEvil") {
+			CancelInvoke ("M1Damage");
 		}
 	}
 

@@ -66,8 +66,8 @@ public class PlayerMinionMovement : MonoBehaviour {
 			anim.SetBool("Attack", false);
 			anim.SetBool("Idle", true);
 		}
-		// This branch only runs if the tag is null, so it is the fallback that restarts walking.
-		if(collision.gameObject.tag == null){
+		// An untagged trigger is the fallback that restarts walking.
+		if(collision.gameObject.tag == "Untagged"){
 			rb.velocity = Vector3.right * Time.deltaTime * vel;
 			anim.SetBool ("Walk", true);
 			anim.SetBool ("Attack", false);

@@ -45,8 +45,15 @@ public class TowerFriendlyHealthSystem : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D collision){
 		if (collision.gameObject.tag == "FrontEvil") {
 			// Each entry adds another repeating 10-point hit every 0.8 s, so several attackers
-			// stack their damage.
+			// stack their damage until the first of them leaves.
 			InvokeRepeating ("M1Damage", 0.0f, 0.8f);
+		}
+	}
+
+	//stops the damage when the "FrontEvil" leaves or is destroyed
+	void OnTriggerExit2D(Collider2D collision){
+		if (collision.gameObject.tag == "FrontEvil") {
+			CancelInvoke ("M1Damage");
 		}
 	}
 

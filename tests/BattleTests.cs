@@ -70,9 +70,16 @@ public class BattleTests {
 		Program.Execute ("wait 0.8");
 		Assert.Equal ("80/100", player.text.text);
 		Assert.Equal ("80/100", evil.text.text);
-		Program.Execute ("wait 6.4");
+		// the one left loses no more once the other is gone, whichever side that is
+		player.currentHealth = 30;
+		Program.Execute ("wait 4");
 		Assert.Empty (Game.All<PlayerHealthSystem> ());
+		Assert.Equal (50, evil.currentHealth);
+		Program.Execute ("click Spawn");
+		player = Game.All<PlayerHealthSystem> () [0];
+		Program.Execute ("wait 6");
 		Assert.Empty (Game.All<EnemyHealthSystem> ());
+		Assert.Equal (50, player.currentHealth);
 	}
 
 	[Fact]
@@ -105,6 +112,15 @@ public class BattleTests {
 			last = evil.currentHealth;
 		}
 		Assert.Equal (new[] { 10, 4 }, new[] { hits, regained });
+		// with their attackers gone, the towers only regain
+		enemy.GetComponent<EnemyHealthSystem> ().currentHealth = 0;
+		Game.All<PlayerHealthSystem> () [0].currentHealth = 0;
+		Program.Execute ("wait 0.1");
+		int[] before = { friendly.currentHealth, evil.currentHealth };
+		Program.Execute ("wait 4");
+		Assert.Equal (new[] { before [0] + 2, before [1] + 2 }, new[] { friendly.currentHealth, evil.currentHealth });
+		Program.Execute ("click Spawn");
+		Game.MoveTo (Game.All<PlayerMinionMovement> () [0], 25);
 		evil.currentHealth = 10;
 		Program.Execute ("wait 2");
 		Assert.Empty (Game.All<TowerEvilHealthSystem> ());

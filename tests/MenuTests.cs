@@ -33,8 +33,9 @@ public class MenuTests {
 		Assert.Equal (Quaternion.identity, camera.rotation);
 		Game.Run ("mouse 0", "wait 1");
 		Assert.Equal (Quaternion.AngleAxis (-5, Vector3.up).y, camera.rotation.y, 4);
+		// 1 px past the right margin turns it right at 1 degree per second, as 1 px past the left one
 		Game.Run ("mouse 1020", "wait 1");
-		Assert.Equal (Quaternion.AngleAxis (-1, Vector3.up).y, camera.rotation.y, 4);
+		Assert.Equal (Quaternion.AngleAxis (-4, Vector3.up).y, camera.rotation.y, 4);
 		Assert.Equal (0, camera.rotation.x + camera.rotation.z);
 	}
 

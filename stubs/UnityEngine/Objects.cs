@@ -171,6 +171,10 @@ namespace UnityEngine {
 		public void InvokeRepeating (string methodName, float time, float repeatRate) {
 			Engine.timers.Add (new Engine.Timer { owner = this, method = methodName, due = Engine.now + time, rate = repeatRate });
 		}
+
+		public void CancelInvoke (string methodName) {
+			Engine.timers.RemoveAll (t => t.owner == this && t.method == methodName);
+		}
 	}
 
 	public class Rigidbody2D : Component {
